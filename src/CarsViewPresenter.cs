@@ -1,4 +1,3 @@
-using GalnoLix;
 using System;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -441,7 +440,7 @@ public class CarsViewPresenter : ViewPresenterMono<CarsViewPresenter, CarsView>
         }
         if (dt.Day > PlayerManager.Instance.player.Day)
         {
-            int day1 = 24 - dt.Hour;
+            int day1 = 24 - PlayerManager.Instance.player.Hour;
             int day2 = dt.Hour;
             if (day1 + day2 > 24)
             {

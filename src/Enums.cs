@@ -36,6 +36,17 @@ public enum GameState
     LEVEL = 5
 }
 
+/// <summary>
+/// What a view sends its presenter when a button is used.
+/// </summary>
+public enum ViewEvent
+{
+    Back, Next, PreCar, NextCar, BuyCar, FreeCoins, OpenShop, Upgrade, Bonus, ShowSign, Sign,
+    Rate, Share, Rank, Achievement, Set, Game1, Game2, Game3, Exit, MoreGame, SelectedMap,
+    LoadScene, Shop, Sound, MusicVolueChange, SoundVolueChange, Resume, Restart, Blur, Gas,
+    Brake, Pause, Full
+}
+
 public enum GameStateWLT
 {
     NONE = 0,

@@ -73,6 +73,7 @@ public class GameMgr {
     public void GameStart() {
         start = true;
         RCC_Camera.Instance.cam.enabled = true;
+        playerCarControll.rigid.isKinematic = false;
         playerCarControll.enabled = true;
     }
 

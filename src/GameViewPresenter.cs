@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using GalnoLix;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
-using UnityStandardAssets.ImageEffects;
 
 public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseView>
 {

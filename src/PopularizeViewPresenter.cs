@@ -1,4 +1,3 @@
-using GalnoLix;
 
 public class PopularizeViewPresenter : ViewPresenterMono<PopularizeViewPresenter, PopularizeView>
 {

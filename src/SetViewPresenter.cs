@@ -1,4 +1,3 @@
-using GalnoLix;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,4 +1,3 @@
-using GalnoLix;
 
 public class ShopViewPresenter : ViewPresenterMono<ShopViewPresenter, ShopView>
 {

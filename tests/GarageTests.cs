@@ -16,6 +16,7 @@ public class GarageTests
     public void MenuOpensCarSelectSharingExitAndStorePages()
     {
         Start();
+        Assert.Contains("platform: store page com.real.moto.racer.actions", Do("btnGame2"));
         var more = Do("btnMore");
         Assert.Equal("ShareView: btnGame1 btnGame2", Panel(more, "ShareView"));
         Assert.Contains("platform: store page com.drift.car.city.racing.traffic.action", Do("btnGame1"));

@@ -10,12 +10,14 @@ public class RaceTests
     {
         Start();
         Do("btnPlay", "btnBuyCar", "btnUpgrade0", "btnBack");
+        MapManager.Instance.mapList[1].MaxDistance = 77;
         var screen = Race(1);
         Assert.Contains("scene 1", screen);
         Assert.Contains("> Jeep(Clone) drives: max speed 110, engine 20, brake 30", screen);
         Assert.Equal("0", Text(screen, "txtCoins"));
         Assert.Equal("0", Text(screen, "txtDistance"));
-        Assert.Equal("0", Text(screen, "txtMaxDistance"));
+        Assert.Equal("77", Text(screen, "txtMaxDistance"));
+        Assert.Contains(" imgFullTime btnGas", screen);
         Assert.Equal(30, GameMgr.Instance.fullMax);
         Assert.Equal(0, PlayerCar.transform.position.z);
     }
@@ -70,6 +72,8 @@ public class RaceTests
         while (!over.Contains("platform: interstitial ad (game over)"))
             over = Do("wait 0.1");
         Assert.Null(Panel(over, "GameView"));
+        Assert.False(InputSystem.inputSystem.enabled);
+        Assert.Equal(1, GameMgr.Instance.playerCarControll.brakeInput);
         Assert.Null(Panel(over, "OverView"));
         var shown = Do("wait 0.2");
         Assert.Equal(Text(hud, "txtCoins"), Text(shown, "txtCoins"));

@@ -57,9 +57,9 @@ public static class Program
             case "press":
             case "release":
                 var target = Find<Transform>(words[1]);
+                var data = new PointerEventData { pointerEnter = target.gameObject };
                 for (var t = target; t; t = t.parent)
                 {
-                    var data = new PointerEventData { pointerEnter = target.gameObject };
                     if (words[0] == "press" && t.GetComponent<IPointerDownHandler>() is IPointerDownHandler down) { down.OnPointerDown(data); break; }
                     if (words[0] == "release" && t.GetComponent<IPointerUpHandler>() is IPointerUpHandler up) { up.OnPointerUp(data); break; }
                 }

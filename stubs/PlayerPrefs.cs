@@ -39,6 +39,10 @@ namespace PreviewLabs
         public static void SetInt(string key, int value) { Set(key, value); }
         public static void SetFloat(string key, float value) { Set(key, value); }
 
-        public static void Flush() { File.WriteAllLines(file ?? Path.Combine(Application.persistentDataPath, "playerprefs.txt"), Values.Select(p => p.Key + "=" + p.Value)); }
+        public static void Flush()
+        {
+            var lines = Values.Select(p => p.Key + "=" + p.Value).ToList();
+            File.WriteAllLines(file, lines);
+        }
     }
 }

@@ -204,7 +204,7 @@ public static class Program
             v.icons = Enumerable.Range(1, 3).Select(i => new Sprite { name = "iconGame" + i }).ToArray();
             v.xcs = Enumerable.Range(1, 3).Select(i => new Sprite { name = "adGame" + i }).ToArray();
         }, "imgIcon imgXc btnGame3 btnClose");
-        Add<ShareView>(ui: "btnGame1 btnGame2 imgYesNo{ btnYes btnNo }");
+        Add<ShareView>(ui: "btnGame1 btnGame2 btnClose imgYesNo{ btnYes btnNo }");
         Add<TipView>(ui: "txtTip");
     }
 

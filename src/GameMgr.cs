@@ -83,7 +83,7 @@ public class GameMgr {
         timer += Time.deltaTime;
         // Fuel, gauge and distance update in steps of roughly 0.1 s rather than every frame.
         if (timer > 0.1f) {   
-            fullTime -= timer;
+            fullTime -= 0.1f;
             ViewPresenterMono<GameViewPresenter, GameView>.Instance.ViewComponent.imgFullTime.fillAmount = fullTime / fullMax;
           
             if (fullTime <= 0) {

@@ -24,7 +24,7 @@ public class ShareView : ViewMono
     }
 
     /// <summary>
-    /// Only Game1 and Game2 reach the presenter; yes quits and no closes.
+    /// Only Game1 and Game2 reach the presenter; yes quits; no and close hide it.
     /// </summary>
     protected override bool HandButton(GameObject btn)
     {
@@ -40,6 +40,7 @@ public class ShareView : ViewMono
                 Application.Quit();
                 break;
             case "btnNo":
+            case "btnClose":
                 HidePanel();
                 break;
         }

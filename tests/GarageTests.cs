@@ -18,8 +18,9 @@ public class GarageTests
         Start();
         Assert.Contains("platform: store page com.real.moto.racer.actions", Do("btnGame2"));
         var more = Do("btnMore");
-        Assert.Equal("ShareView: btnGame1 btnGame2", Panel(more, "ShareView"));
+        Assert.Equal("ShareView: btnGame1 btnGame2 btnClose", Panel(more, "ShareView"));
         Assert.Contains("platform: store page com.drift.car.city.racing.traffic.action", Do("btnGame1"));
+        Assert.Null(Panel(Do("btnClose"), "ShareView"));
         var exit = Do("btnExit");
         Assert.Contains("platform: exit", exit);
         Assert.Contains("btnYes btnNo", Panel(Do("wait 0.2"), "ShareView"));

@@ -29,7 +29,7 @@ public class RaceTests
         Race();
         var driving = Do("press btnGas", "wait 5");
         Assert.InRange(Number(driving, "txtDistance"), 30, 80);
-        Assert.Contains("imgFullTime(fill 0.80)", driving);
+        Assert.Contains("imgFullTime(fill 0.83)", driving);
         Do("release btnGas", "press btnBrake", "wait 4");
         Assert.Equal(0, PlayerCar.CurrentSpeed);
         var stopped = Number(Do("wait 0.1"), "txtDistance");
@@ -69,8 +69,11 @@ public class RaceTests
         Race();
         var hud = Do("press btnGas", "wait 3", "release btnGas", "press btnBrake", "wait 3");
         string over = "";
-        while (!over.Contains("platform: interstitial ad (game over)"))
+        float waited = 6;
+        for (; !over.Contains("platform: interstitial ad (game over)"); waited += 0.1f)
             over = Do("wait 0.1");
+        // The Jeep's tank holds 30 s of fuel.
+        Assert.InRange(waited, 29.8f, 30.3f);
         Assert.Null(Panel(over, "GameView"));
         Assert.False(InputSystem.inputSystem.enabled);
         Assert.Equal(1, GameMgr.Instance.playerCarControll.brakeInput);

@@ -72,7 +72,7 @@ public class RaceTests
         float waited = 6;
         for (; !over.Contains("platform: interstitial ad (game over)"); waited += 0.1f)
             over = Do("wait 0.1");
-        // The Jeep's tank holds 30 s of fuel.
+        // Counted from the two 3 s waits above, the Jeep's 30 s tank lasts 30 s.
         Assert.InRange(waited, 29.8f, 30.3f);
         Assert.Null(Panel(over, "GameView"));
         Assert.False(InputSystem.inputSystem.enabled);

@@ -225,7 +225,7 @@ public static class Program
             var go = new GameObject(z % 500 == 0 ? "CheckPoint" : "Coin");
             go.transform.position = new Vector3(0, 0, z);
             go.AddComponent<Collider>().isTrigger = true;
-            if (z % 500 == 0) go.AddComponent<CheckPoint>(); else go.AddComponent<CoinsTrigger>();
+            if (z % 500 == 0) go.AddComponent<CheckPoint>().addTime = 100; else go.AddComponent<CoinsTrigger>();
         }
         Add<GameView>(ui: "txtCoins txtDistance txtMaxDistance !txtCountDown imgFullTime btnGas btnBrake btnPause");
         Add<GameInfoView>(ui: "txtTime txtLap txtCars txtLimit1 txtLimit2 txtLimit3");

@@ -440,7 +440,7 @@ public class CarsViewPresenter : ViewPresenterMono<CarsViewPresenter, CarsView>
         }
         if (dt.Day > PlayerManager.Instance.player.Day)
         {
-            int day1 = 24 - PlayerManager.Instance.player.Hour;
+            int day1 = 24 * (dt.Day - PlayerManager.Instance.player.Day) - PlayerManager.Instance.player.Hour;
             int day2 = dt.Hour;
             if (day1 + day2 > 24)
             {

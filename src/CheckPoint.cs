@@ -6,7 +6,7 @@ public class CheckPoint : MonoBehaviour {
     void OnTriggerEnter(Collider col) {
         // Comparing roots means a hit on any child collider of the car counts.
         if (col.transform.root.gameObject == GameMgr.Instance.playerCarControll.gameObject) {
-			GameMgr.Instance.CheckPoint (100);
+			GameMgr.Instance.CheckPoint (addTime);
             // The checkpoint is destroyed after use, so each one refills fuel only once.
             Destroy(this.gameObject);
         }

@@ -134,7 +134,7 @@ public class GameMgr {
 	}
 
     public void GamePause(bool isPause) {
-        if (isPause) {
+        if (!isPause) {
             ViewPresenterMono<GameViewPresenter, GameView>.Instance.ShowPanel();
             Time.timeScale = 1;
         } else {

@@ -106,14 +106,14 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseVie
 
     /// <summary>
     /// The pause panel is hidden first, so audio comes back before the race panel sets PLAY and
-    /// timeScale 1. Pause passes false to GamePause and this passes true.
+    /// timeScale 1. Pause passes true to GamePause and this passes false.
     /// </summary>
     private void ResumeGame()
     {
         HidePanel();
         //游戏可继续
         ViewPresenterMono<GameViewPresenter, GameView>.Instance.ShowPanel();
-        GameMgr.Instance.GamePause(true);
+        GameMgr.Instance.GamePause(false);
     }
 
     /// <summary>
@@ -133,7 +133,7 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseVie
     {
         ViewComponent.ViewObject.gameObject.SetActive(true);
         GameMgr.Instance.GameState = GameState.PAUSE;
-        GameMgr.Instance.GamePause(false);
+        GameMgr.Instance.GamePause(true);
 
         //关闭背景音乐
         audios= FindObjectsOfType<AudioSource>();

@@ -147,6 +147,8 @@ public class GarageTests
         Start();
         Do("btnPlay");
         Assert.Contains("btnSign2", SignedAt(DateTime.Now.AddHours(-24).AddMinutes(-1)));
+        Assert.Contains("btnSign2", SignedAt(DateTime.Now.AddHours(-25).AddMinutes(1)));
+        Assert.Contains("btnSign2", SignedAt(DateTime.Now.AddDays(-2).AddHours(1)));
         var recent = DateTime.Now.AddHours(-23).AddMinutes(-1);
         if (recent.Month == DateTime.Now.Month)
             Assert.DoesNotContain("btnSign2", SignedAt(recent));

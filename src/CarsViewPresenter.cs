@@ -72,8 +72,7 @@ public class CarsViewPresenter : ViewPresenterMono<CarsViewPresenter, CarsView>
                 ViewPresenterMono<ShopViewPresenter, ShopView>.Instance.ShowPanel();
                 break;
             case ViewEvent.Upgrade:
-                int i = (int)o;
-                Upgrade(i);
+                Upgrade((int)o);
                 break;
             case ViewEvent.Bonus:
                 //每日签到Bonus时开始
@@ -104,8 +103,7 @@ public class CarsViewPresenter : ViewPresenterMono<CarsViewPresenter, CarsView>
                 GameManager.OpenDownload("com.real.moto.racer.actions");
                 break;
             case ViewEvent.Sign:
-                int day = (int)o;
-                GetSignAward(day);
+                GetSignAward((int)o);
                 SoundManager.Instance.PlayAudio("click");
                 break;
         }
@@ -143,7 +141,7 @@ public class CarsViewPresenter : ViewPresenterMono<CarsViewPresenter, CarsView>
     /// </summary>
     void ShowCar(int id, Car carInfo, bool next)
     {
-        GameObject carGo=ViewComponent.ShowCar(id,next);
+        ViewComponent.ShowCar(id,next);
         ViewComponent.UpdateInfo(carInfo);
     }
 

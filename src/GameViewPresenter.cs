@@ -77,8 +77,7 @@ public class GameViewPresenter : ViewPresenterMono<GameViewPresenter, GameView>
         // units and its rotation is zeroed.
         if (GameMgr.Instance.playerCarControll.CurrentSpeed > 5) return;
         //向上抬 角度归零
-        Vector3 v = GameMgr.Instance.playerCarControll.transform.position + Vector3.up * 2;
-        GameMgr.Instance.playerCarControll.transform.position = v;
+        GameMgr.Instance.playerCarControll.transform.position += Vector3.up * 2;
         GameMgr.Instance.playerCarControll.transform.eulerAngles = Vector3.zero;
     }
 
@@ -101,7 +100,7 @@ public class GameViewPresenter : ViewPresenterMono<GameViewPresenter, GameView>
         ViewComponent.txtCountDown.text = "2";
         yield return new WaitForSeconds(1);
         ViewComponent.txtCountDown.text = "1";
-        yield return new WaitForSeconds(1/2f);
+        yield return new WaitForSeconds(0.5f);
         GameMgr.Instance.playerCarControll.Damage();
         GameMgr.Instance.GameOver();
     }

@@ -11,8 +11,7 @@ public class MapManager {
         // There are always four maps, ids 0 to 3, each loading its saved state; map 0 starts as
         // current.
         for (int i = 0; i < 4; i++) {
-            var map = new Map(i);
-            mapList.Add(map);
+            mapList.Add(new Map(i));
         }
 
         currentMap = mapList[0];

@@ -58,13 +58,10 @@ public class PauseViewPresenter : ViewPresenterMono<PauseViewPresenter, PauseVie
                 ViewComponent.ShowSet(SetManager.Instance.MusicVolume,SetManager.Instance.SoundVolume);
                 break;
             case ViewEvent.SoundVolueChange:
-                float so = (float)o;
-                SetManager.Instance.SoundVolume = so;
+                SetManager.Instance.SoundVolume = (float)o;
                 break;
             case ViewEvent.MusicVolueChange:
-                float bg = (float)o;
-
-                SetManager.Instance.MusicVolume = bg;
+                SetManager.Instance.MusicVolume = (float)o;
                 break;
             case ViewEvent.Game1:
                 GameManager.OpenDownload("com.drift.car.city.racing.traffic.action");

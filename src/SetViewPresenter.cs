@@ -30,12 +30,10 @@ public class SetViewPresenter : ViewPresenterMono<SetViewPresenter, SetView>
                 SoundManager.Instance.PlayBGM();
                 break;
             case ViewEvent.MusicVolueChange:
-                float bg = (float)o;
-                SetManager.Instance.MusicVolume = bg;
+                SetManager.Instance.MusicVolume = (float)o;
                 break;
             case ViewEvent.SoundVolueChange:
-                float so = (float)o;
-                SetManager.Instance.SoundVolume = so;
+                SetManager.Instance.SoundVolume = (float)o;
                 break;
         }
     }

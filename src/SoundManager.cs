@@ -93,7 +93,7 @@ public class SoundManager : MonoBehaviour {
         
         // Clip and volume are applied even while muted, so PlayBGM() can start the track once
         // unmuted.
-        musicAudioCSource.volume = SetManager.Instance.MusicVolume; ;
+        musicAudioCSource.volume = SetManager.Instance.MusicVolume;
 
         if (Mute) {
             return;

@@ -27,7 +27,7 @@ public class ViewPresenterMono<T, T2> : MonoBehaviour where T2 : ViewMono
     {
         // Execute is subscribed once per Awake and never removed. Overrides must call base or no
         // view events arrive.
-        ViewComponent.OnSendMessage += new ViewMono.ViewDelegate(Execute);
+        ViewComponent.OnSendMessage += Execute;
     }
 
     public virtual void ShowPanel()

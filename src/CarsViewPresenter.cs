@@ -65,7 +65,7 @@ public class CarsViewPresenter : ViewPresenterMono<CarsViewPresenter, CarsView>
                 break;
             // The reward type is set to Coins before the free coins request is made.
             case ViewEvent.FreeCoins:
-                GameMgr.gt = AdGetType.Coins;
+                GameMgr.adGetType = AdGetType.Coins;
                 GameManager.GetFreeCoint();
                 break;
             case ViewEvent.OpenShop:

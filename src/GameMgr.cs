@@ -5,7 +5,7 @@ using System.Collections.Generic;
 public class GameMgr {
     public static GameMgr Instance;
 
-    public static AdGetType gt;
+    public static AdGetType adGetType;
 
     public GameMgr() {
         Instance = this;

@@ -82,10 +82,10 @@ public class ShopViewPresenter : ViewPresenterMono<ShopViewPresenter, ShopView>
     /// <summary>
     /// Coins are added only when GetTickets returns true. Either way a tip reports the outcome.
     /// </summary>
-    private void Shop0(int dia, int coin)
+    private void Shop0(int tickets, int coin)
     {
-        //消耗dia,获得coin
-        if (PlayerManager.Instance.GetTickets(dia))
+        //消耗tickets,获得coin
+        if (PlayerManager.Instance.GetTickets(tickets))
         {
             PlayerManager.Instance.AddCoins(coin);
             UpdateCoinsTickets();
